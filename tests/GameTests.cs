@@ -1,5 +1,5 @@
+using System;
 using System.Linq;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Through the host, as a user plays; one class, as the engine's state is static.
@@ -19,9 +19,7 @@ public class GameTests
         Host.Load(from);
         var click = Host.click;
         Host.Type(key);
-        Assert.Equal(to, Host.scene);
-        Assert.Equal(key != "x", click.isPlaying);
-        Assert.Equal(key == "q", Host.quit);
+        Assert.Equal((to, key != "x", key == "q"), (Host.scene, click.isPlaying, Host.quit));
         Host.quit = false;
     }
 
@@ -30,18 +28,16 @@ public class GameTests
     {
         Host.Load(1);
         var p = Host.player;
-        foreach (var way in new[] { 1, -1 })
+        foreach (var way in new[] { -1, 1 })
         {
-            Host.Type(way > 0 ? "right" : "left");
-            Assert.Equal(way * 0.1, p.GetComponent<UnityEngine.Rigidbody2D>().velocity.x, 4);
-            Assert.Equal(way, p.transform.localScale.x);
-            Assert.True(p.running.GetBool("Run") && p.runSound.isPlaying);
+            Host.Type(way < 0 ? "left" : "right");
+            var velocity = MathF.Round(p.GetComponent<UnityEngine.Rigidbody2D>().velocity.x, 3);
+            Assert.Equal((way / 10f, way, true), (velocity, p.transform.localScale.x, p.running.GetBool("Run") && p.runSound.isPlaying));
         }
         p.health = 3;
         p.score = 12;
         Host.Type("");
-        Assert.False(p.running.GetBool("Run"));
-        Assert.Equal("3 12", p.healthDisplay.text + " " + p.scoreDisplay.text);
+        Assert.Equal((false, "3", "12"), (p.running.GetBool("Run"), p.healthDisplay.text, p.scoreDisplay.text));
     }
 
     [Fact]
@@ -57,7 +53,7 @@ public class GameTests
         var numbers = Host.Numbers();
         Assert.True(numbers.DistinctBy(n => n.value).Count() > 1 && numbers.DistinctBy(n => n.transform.position.x).Count() > 1);
         Host.player.health = 0;
-        var spawner = SceneManager.objects.First(o => o.GetComponent<Spawnning>() != null);
+        var spawner = UnityEngine.SceneManagement.SceneManager.objects[3];
         for (int i = 0; i < 200; i++) spawner.SendMessage("Update");
         Assert.Equal(20, Host.Numbers().Count);
     }
@@ -69,19 +65,18 @@ public class GameTests
         var n = Spawned();
         n.value = 7;
         Host.Type("catch");
-        Assert.True(Host.player.score == 7 && n.grabbedSound.isPlaying && Host.Numbers().Count == 0);
+        Assert.Equal((7, true, 0), (Host.player.score, n.grabbedSound.isPlaying, Host.Numbers().Count));
         n = Spawned();
         Host.Type("miss");
-        Assert.True(Host.player.health == 4 && n.missesSound.isPlaying && Host.Numbers().Count == 0);
+        Assert.Equal((4, true, 0), (Host.player.health, n.missesSound.isPlaying, Host.Numbers().Count));
     }
 
     [Theory, InlineData(60, "catch", 3), InlineData(61, "catch", 2), InlineData(30, "miss", 2), InlineData(30, "fall", 2)]
     public void ExactlySixtyWinsAndNoHealthAFallOrPastSixtyLose(int total, string word, int end)
     {
         Host.Load(1);
-        var n = Spawned();
         Host.player.health = 1;
-        Host.player.score = total - n.value;
+        Host.player.score = total - Spawned().value;
         Host.Type(word);
         Assert.Equal(end, Host.scene);
     }
