@@ -34,6 +34,7 @@ public static class Host
     {
         scene = i;
         SceneManager.asked = -1;
+        started.Clear();
         var ui = new GameObject();
         SceneManager.objects = new() { ui };
         click = ui.AddComponent<AudioSource>();
