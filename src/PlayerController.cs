@@ -33,16 +33,15 @@ public class PlayerController : MonoBehaviour
 	  }
 		if (hAxis>0)
 		{
-		  // Time.deltaTime here is the fixed step, so speed scales with it; at 0.02 and full input
-		  // the velocity is 0.1.
-		  rb.velocity= new Vector2(hAxis * moveSpeed*Time.deltaTime  , 0);
+		  // Velocity is in units per second, so full input runs at the move speed.
+		  rb.velocity= new Vector2(hAxis * moveSpeed, 0);
 		  running.SetBool("Run",true);
 		  // Negative x scale mirrors the sprite to face the run direction.
 		  transform.localScale = new Vector3  (1f, 1f, 1f);
 		}
     else if (hAxis<0)
 		{
-		  rb.velocity= new Vector2(hAxis * moveSpeed*Time.deltaTime  , 0);
+		  rb.velocity= new Vector2(hAxis * moveSpeed, 0);
 		  running.SetBool("Run",true);
 		  transform.localScale = new Vector3  (-1f, 1f, 1f);
 		}
@@ -64,6 +63,6 @@ public class PlayerController : MonoBehaviour
 	
 	
     void playRunSound(){
-    runSound.Play();
+    if(!runSound.isPlaying) runSound.Play();
     }
 }

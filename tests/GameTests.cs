@@ -32,7 +32,7 @@ public class GameTests
         {
             Host.Type(way < 0 ? "left" : "right");
             var velocity = MathF.Round(p.GetComponent<UnityEngine.Rigidbody2D>().velocity.x, 3);
-            Assert.Equal((way / 10f, way, true), (velocity, p.transform.localScale.x, p.running.GetBool("Run") && p.runSound.isPlaying));
+            Assert.Equal((way * 5f, way, true), (velocity, p.transform.localScale.x, p.running.GetBool("Run") && p.runSound.isPlaying));
         }
         p.health = 3;
         p.score = 12;
